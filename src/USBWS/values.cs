@@ -297,7 +297,8 @@ namespace USBWS
         {
             get
             {
-                double m1 = 0;
+                // An empty pipe returns double.MinValue.
+                double m1 = double.MinValue;
                 foreach (reading r in _readings)
                 {
                     if (r.value > m1)

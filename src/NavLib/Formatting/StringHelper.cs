@@ -27,10 +27,12 @@ namespace NavLib.Formatting
         {
             DateTime ret = DateTime.MinValue;
             DateTime.TryParse(value, out ret);
-            // Retries when the first parse failed or gave no kind.
-            if (ret.Kind == DateTimeKind.Unspecified || ret == DateTime.MinValue)
+            // Retries as en-US when the first parse failed or gave no kind, and keeps the first
+            // result when the retry fails.
+            DateTime us;
+            if ((ret.Kind == DateTimeKind.Unspecified || ret == DateTime.MinValue) && DateTime.TryParse(value, _usCulture, DateTimeStyles.None, out us))
             {
-                DateTime.TryParse(value.ToString(_usCulture), out ret);
+                ret = us;
             }
             return ret;
         }

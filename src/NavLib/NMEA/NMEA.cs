@@ -98,7 +98,7 @@ namespace NavLib.NMEA
             get
             {
                 // K KM/H, N KTS, M M/S
-                double speed = Convert.ToDouble(Parameters[1].Data);
+                double speed = Convert.ToDouble(Parameters[3].Data);
 
                 switch (Parameters[4].Data)
                 {
@@ -143,7 +143,7 @@ namespace NavLib.NMEA
 
         public NMEA(string d)
         {
-            _rawText = d;
+            _rawText = filterCharacters(d);
             _parameters = new List<NMEAParameter>();
 
             // Parse catches every exception, so a malformed sentence only leaves OK false. The
