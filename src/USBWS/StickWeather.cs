@@ -100,7 +100,7 @@ namespace USBWS
     /// </summary>
     private void detectPort()
     {
-      foreach (string name in SerialPort.GetPortNames())
+      foreach (string name in portList.Items)
       {
         if (!openPort(name)) continue;
         DateTime deadline = DateTime.Now.AddSeconds(3);
