@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace USBWS
@@ -128,7 +129,7 @@ namespace USBWS
         /// </summary>
         public string toOneLine(char delimiter = ';')
         {
-            return dateOut(_timestamp) + delimiter + dateOut(_timestamp.ToUniversalTime()) + delimiter + doubleSQL(_temperature) + delimiter + doubleSQL(_pressure) + delimiter + doubleSQL(_humidity) + delimiter + doubleSQL(_dewpoint);
+            return dateOut(_timestamp) + delimiter + dateOut(_timestamp == noDate ? noDate : _timestamp.ToUniversalTime()) + delimiter + doubleSQL(_temperature) + delimiter + doubleSQL(_pressure) + delimiter + doubleSQL(_humidity) + delimiter + doubleSQL(_dewpoint);
         }
 
         private string doubleSQL(double n)
@@ -139,9 +140,8 @@ namespace USBWS
             }
             else
             {
-                // Formats with the current culture, so the decimal separator follows the machine's
-                // settings.
-                return n.ToString("0.0");
+                // Always a decimal point, whatever the machine's culture.
+                return n.ToString("0.0", CultureInfo.InvariantCulture);
             }
         }
 

@@ -17,6 +17,11 @@ namespace USBWS.Tests
             Assert.Equal("GP", sentence.Talker);
             Assert.Equal("HDT", sentence.Code);
             Assert.Equal(274.07, sentence.HDT_Heading, 6);
+            // Without a checksum the last field stays whole.
+            Assert.Equal("T", new NMEA("$GPHDT,274.07,T").Parameters[2].Data);
+            NMEA proprietary = new NMEA("$PGRMZ,246,f,3*1B");
+            Assert.Equal("P", proprietary.Talker);
+            Assert.Equal("GRM", proprietary.Code);
         }
 
         [Theory]
@@ -71,7 +76,7 @@ namespace USBWS.Tests
         }
 
         [Fact]
-        public void StringHelperParsesNumbersAndRetriesDatesAsUS()
+        public void NumbersAndDatesAreReadWhateverTheCulture()
         {
             Assert.Equal(12.5, StringHelper.LocalizedStringToDouble("12.5"), 6);
             Assert.Equal(0, StringHelper.LocalizedStringToDouble("abc"));
@@ -80,6 +85,7 @@ namespace USBWS.Tests
             try
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(274.07, new NMEA("$GPHDT,274.07,T*03").HDT_Heading, 6);
                 Assert.Equal(new DateTime(2026, 12, 31, 10, 0, 0), StringHelper.LocalizedStringToDate("12/31/2026 10:00:00"));
                 Assert.Equal(new DateTime(2026, 12, 31, 10, 0, 0), StringHelper.LocalizedStringToDate("31.12.2026 10:00:00"));
             }

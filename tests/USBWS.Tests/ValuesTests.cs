@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace USBWS.Tests
@@ -17,6 +19,18 @@ namespace USBWS.Tests
             Assert.Equal("-3.2", r.dewPointSQL);
             Assert.Equal("2026-12-13 10:20:30", r.timestampString);
             Assert.Equal("2026-12-13 10:20:30," + time.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss") + ",21.5,1013.3,45.0,-3.2", r.toOneLine(','));
+
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal("-3.2", r.dewPointSQL);
+                Assert.EndsWith(",21.5,1013.3,45.0,-3.2", r.toOneLine(','));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

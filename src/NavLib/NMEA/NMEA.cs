@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using NavLib.Formatting;
 
 namespace NavLib.NMEA
@@ -68,21 +69,21 @@ namespace NavLib.NMEA
         {
             get
             {
-                return Convert.ToDouble(Parameters[5].Data);
+                return Convert.ToDouble(Parameters[5].Data, CultureInfo.InvariantCulture);
             }
         }
         public double VTG_COG
         {
             get
             {
-                return Convert.ToDouble(Parameters[1].Data);
+                return Convert.ToDouble(Parameters[1].Data, CultureInfo.InvariantCulture);
             }
         }
         public double HDT_Heading
         {
             get
             {
-                return Convert.ToDouble(Parameters[1].Data);
+                return Convert.ToDouble(Parameters[1].Data, CultureInfo.InvariantCulture);
             }
         }
 
@@ -98,7 +99,7 @@ namespace NavLib.NMEA
             get
             {
                 // K KM/H, N KTS, M M/S
-                double speed = Convert.ToDouble(Parameters[3].Data);
+                double speed = Convert.ToDouble(Parameters[3].Data, CultureInfo.InvariantCulture);
 
                 switch (Parameters[4].Data)
                 {
@@ -121,7 +122,7 @@ namespace NavLib.NMEA
             get
             {
                 // This is relative to the ships head
-                return Convert.ToDouble(Parameters[1].Data);
+                return Convert.ToDouble(Parameters[1].Data, CultureInfo.InvariantCulture);
             }
         }
 
@@ -130,14 +131,14 @@ namespace NavLib.NMEA
             get
             {
                 // This is transposed for north
-                return Convert.ToDouble(Parameters[1].Data);
+                return Convert.ToDouble(Parameters[1].Data, CultureInfo.InvariantCulture);
             }
         }
         public double MWD_WindSpeed
         {
             get
             {
-                return Convert.ToDouble(Parameters[7].Data);
+                return Convert.ToDouble(Parameters[7].Data, CultureInfo.InvariantCulture);
             }
         }
 
@@ -178,13 +179,13 @@ namespace NavLib.NMEA
                 }
 
                 // Break the input into its parameter parts
-                foreach (string param in _rawText.Substring(0, _rawText.Length - 3).Split(','))
+                foreach (string param in _rawText.Substring(0, _rawText.Length - (_rawText.Contains("*") ? 3 : 0)).Split(','))
                 { _parameters.Add(new NMEAParameter(param)); }
 
                 // Now fix the Sentence to Talker & code correctly
                 // See if it's a 3 Talker, "PGRMC" type message
 
-                if (_parameters[0].Data.Length == 5 && _parameters[0].Data[1] == 'P')
+                if (_parameters[0].Data.Length == 6 && _parameters[0].Data[1] == 'P')
                 {
                     // For this case the talker is one character and the code is the next three.
                     _talker = _rawText.Substring(1, 1);
