@@ -276,18 +276,18 @@ namespace USBWS
             {
                 if (_readings.Count > 0)
                 {
-                    double sum1 = 0;
-                    double sum2 = 0;
+                    double sinSum = 0;
+                    double cosSum = 0;
                     foreach (reading r in _readings)
                     {
-                        sum1 += Math.Sin(r.value * Math.PI / 180);
-                        sum2 += Math.Cos(r.value * Math.PI / 180);
+                        sinSum += Math.Sin(r.value * Math.PI / 180);
+                        cosSum += Math.Cos(r.value * Math.PI / 180);
                     }
-                    sum1 /= _readings.Count;
-                    sum2 /= _readings.Count;
+                    sinSum /= _readings.Count;
+                    cosSum /= _readings.Count;
                     // Atan2 gives -180..180. Adding 360 and taking the remainder maps this to
                     // 0..360, so -90 becomes 270.
-                    return (Math.Atan2(sum1, sum2) * 180 / Math.PI + 360) % 360;
+                    return (Math.Atan2(sinSum, cosSum) * 180 / Math.PI + 360) % 360;
                 }
                 return 0;
             }
@@ -298,15 +298,15 @@ namespace USBWS
             get
             {
                 // An empty pipe returns double.MinValue.
-                double m1 = double.MinValue;
+                double highest = double.MinValue;
                 foreach (reading r in _readings)
                 {
-                    if (r.value > m1)
+                    if (r.value > highest)
                     {
-                        m1 = r.value;
+                        highest = r.value;
                     }
                 }
-                return m1;
+                return highest;
             }
         }
 
@@ -315,15 +315,15 @@ namespace USBWS
             get
             {
                 // An empty pipe returns double.MaxValue.
-                double m1 = double.MaxValue;
+                double lowest = double.MaxValue;
                 foreach (reading r in _readings)
                 {
-                    if (r.value < m1)
+                    if (r.value < lowest)
                     {
-                        m1 = r.value;
+                        lowest = r.value;
                     }
                 }
-                return m1;
+                return lowest;
             }
         }
 
