@@ -215,25 +215,25 @@ namespace NavLib.NMEA
             return result;
         }
 
-        private int Checksum(string x)
+        private int Checksum(string sentence)
         {
             int result = 0;
-            // This XORs every character after the leading '$' or '!' up to the '*' (x.Length - 3).
+            // XORs every character after the leading '$' or '!' up to the '*', three from the end.
             // The sentence text must therefore still end in "*hh".
-            for (int i = 1, j = x.Length - 3; i < j; i++) { result ^= x.Substring(i, 1)[0]; }
+            for (int i = 1, j = sentence.Length - 3; i < j; i++) { result ^= sentence[i]; }
 
             return result & 0xFF;
         }
 
-        private int IntFromHex(string x)
+        private int IntFromHex(string hex)
         {
             // Only upper-case hex digits are accepted. A lower-case checksum gives -1, so the
             // sentence is rejected.
-            int result = _hexMap.IndexOf(x.Substring(0, 1));
+            int result = _hexMap.IndexOf(hex.Substring(0, 1));
             if (result == -1) return -1;
 
             result = result * 16;
-            int temp = _hexMap.IndexOf(x.Substring(1, 1));
+            int temp = _hexMap.IndexOf(hex.Substring(1, 1));
             if (temp == -1) return -1;
 
             result = result + temp;
