@@ -19,9 +19,8 @@ namespace USBWS
     public bool useASCOM { get; set; }
     public bool autoDetectPort { get; set; }
     public string comPort { get; set; }
-   public bool ascomAutoConnect { get; set; }
+    public bool ascomAutoConnect { get; set; }
     public string databaseTable { get; set; }
-     
 
     /// <summary>
     /// Copies every value from the store chosen by instance, so instances other than 1 all share

@@ -77,7 +77,8 @@ namespace USBWS.Properties
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool useASCOM {            get {
+        public bool useASCOM {
+            get {
                 return ((bool)(this["useASCOM"]));
             }
             set {
